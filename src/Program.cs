@@ -49,6 +49,7 @@ namespace RecycleApplicationPool
             if (!String.IsNullOrEmpty(errorMessage))
             {
                 Console.WriteLine(errorMessage);
+                Environment.ExitCode = 1;
             }
             else
             {

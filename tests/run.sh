@@ -7,7 +7,7 @@ run() { mono out/RecycleApplicationPool.exe "$@" </dev/null 2>&1; }
 mkdir -p $IIS_ROOT/web1/W3SVC/AppPools/Shop
 out=$(run Shop web1)
 check '[[ $out == *"Application Pool recycling complete..."* ]] && grep -q ^Recycle $IIS_ROOT/web1/W3SVC/AppPools/Shop/log'
-out=$(run)
-check '[[ $out == *"DefaultAppPool on LOCALHOST"* && $out == *"Error: Unable to access AppPool:"* ]] && ! test -e $IIS_ROOT/LOCALHOST'
+out=$(run); rc=$?
+check '[[ $out == *"DefaultAppPool on LOCALHOST"* && $out == *"Error: Unable to access AppPool:"* ]] && [ $rc = 1 ] && ! test -e $IIS_ROOT/LOCALHOST'
 echo "$pass passed, $fail failed"
 [ $fail = 0 ]
